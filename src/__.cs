@@ -144,6 +144,7 @@ public class 本体 : MonoBehaviour
             体験版用回転規制回数スタ = 体験版回転規制回数;
             体験版ボタンS.体験版説明出す();
 
+            セーブシステムS.ロード();
             if (player.maney < 50)
             {
                 player.maney = 50;
@@ -500,6 +501,7 @@ public class 本体 : MonoBehaviour
         画面UIS.ラインランプONOFF(true);
 
         効果音.音鳴らす(0);//回転開始
+        ビックフラグ判定();
         yield return new WaitForSeconds(0.2f);
         全回転();
         画面UIS.グッドラック画面(true);

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Kept as a static in 本体, so these values outlive scene loads such as the trip to the double-up
 /// scene.
 /// </summary>
-public class 主人公
+public partial class 主人公
 {
     /// <summary>
     /// The starting credit of 50 matches the refill that 本体 applies whenever credits reach zero.

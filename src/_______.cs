@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 
 public class セーブシステム : MonoBehaviour
@@ -14,13 +15,25 @@ public class セーブシステム : MonoBehaviour
 
     public void セーブ()
     {
+        強制セーブ();
     }
 
+    /// <summary>
+    /// Writes 本体.player as JSON to ファイルパス.
+    /// </summary>
     public void 強制セーブ()
     {
+        File.WriteAllText(ファイルパス, JsonUtility.ToJson(本体.player));
     }
 
+    /// <summary>
+    /// Reads the saved player back into 本体.player when the file exists.
+    /// </summary>
     public void ロード()
     {
+        if (File.Exists(ファイルパス))
+        {
+            JsonUtility.FromJsonOverwrite(File.ReadAllText(ファイルパス), 本体.player);
+        }
     }
 }
