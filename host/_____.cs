@@ -89,7 +89,8 @@ public static class シーン作成
         本体S.データーS = データー作成();
         本体S.画面UIS = 画面UI作成();
         本体S.ビック点滅オブ = 表示物("BIG 予告", null);
-        本体S.自動オブ = 部品<自動モード>("自動モード", null, false).gameObject;
+        // Active at load: at auto mode 0 it turns itself off, and auto mode 3 goes on after a double-up round.
+        本体S.自動オブ = 部品<自動モード>("自動モード").gameObject;
         本体S.キャビネットボタンS = キャビネット作成();
         本体S.キャビネットボタンオブ = 本体S.キャビネットボタンS.gameObject;
         本体S.メニューS = メニュー作成(リザ, リザHD);

@@ -231,6 +231,7 @@ namespace UnityEngine
         bool 再生中;
         double 単発終了;
         public AudioClip 最後の音;
+        public float 最後の音量;
 
         public float volume { get => 音量; set => 音量 = Math.Clamp(value, 0f, 1f); }
         public bool isPlaying => 再生中 || Engine.時刻 < 単発終了;
@@ -240,6 +241,7 @@ namespace UnityEngine
         {
             単発終了 = Engine.時刻 + clip.length;
             最後の音 = clip;
+            最後の音量 = volumeScale;
         }
     }
 
