@@ -68,7 +68,7 @@ public static class 起動
             Engine.フレーム();
             return null;
         }
-        catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentException || e is FormatException || e is MissingMemberException)
+        catch (Exception e) when (e is IndexOutOfRangeException || e is ArgumentException || e is FormatException || e is MissingMemberException || e is TargetException)
         {
             return "? " + 行 + ": " + e.Message;
         }
