@@ -267,7 +267,7 @@ namespace UnityEngine
 
     /// <summary>
     /// The host's frame loop, in Unity's order: physics, Start, Update, coroutines, Invoke. Scenes are
-    /// built by the delegates registered with SceneManager.Register.
+    /// built by the delegates registered with SceneManager.登録.
     /// </summary>
     public static class Engine
     {
