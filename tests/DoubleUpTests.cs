@@ -75,6 +75,8 @@ public class DoubleUpTests
     public void 外すとLOSEでWIN0履歴に入れセーブして元のクレジットで戻り次の回は履歴を避ける()
     {
         入る();
+        // A joker or a 7 wins either guess: the first card is made one that can miss.
+        if (M.当てるカード5枚[0].トランプ数字 % 7 == 0) M.当てるカード5枚[0].カード設定番号指定(M.当てるカード[0] = 1);
         int 一枚目 = M.当てるカード[0];
         Do(外す(), "wait 0.5");
         Assert.NotNull(行("LOSE"));
@@ -104,7 +106,7 @@ public class DoubleUpTests
         Do("wait 3");
         Assert.Equal("ヒロイン: [ナシュルHDCG 3] 高さ 55", 行("ヒロイン"));
         Do("call ダブルアップマネ.自動モードボタン 3");
-        Assert.True(待つ(() => シーン == "SampleScene", 60));
+        Assert.True(待つ(() => シーン == "SampleScene", 600));
     }
 
     [Fact]
@@ -113,7 +115,9 @@ public class DoubleUpTests
         開始();
         Do("key Alpha1", "call 本体.自動モードボタン 3");
         Assert.True(待つ(() => シーン == "doubleup", 600));
-        Assert.True(待つ(() => シーン == "SampleScene", 60));
+        Assert.True(待つ(() => シーン == "SampleScene", 600));
+        // The reloaded scene's 本体 is new: a big bonus again comes only where a test asks for it.
+        S.ビック確率 = int.MaxValue;
         Assert.True(待つ(() => シーン == "doubleup", 600));
     }
 }

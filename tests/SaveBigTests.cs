@@ -55,7 +55,7 @@ public class SaveBigTests
         Assert.NotNull(行("NEXT"));
         File.Delete(セーブ);
         Do("key Space");
-        Assert.True(待つ(() => !S.ビックモード中, 600));
+        Assert.True(待つ(() => !S.ビックモード中, ボーナス * 5 + 60));
         Assert.Equal(前 - 1 + int.Parse(S.画面UIS.ボーナス払い戻し額表示.text), 本体.player.maney);
         Assert.Equal(回数, 本体.体験版用カウンター);
         Assert.False(S.ビックフラグ);
