@@ -215,8 +215,7 @@ public static class シーン作成
         {
             // 1 to 5 pay from four, 6 to 9 from three, rising with the count; 0 and the wild pay by line only.
             int 最低 = i <= 5 ? 4 : 3;
-            int 図柄 = i;
-            d.図柄番号[i] = new 払い戻しデーター { 図柄 = (絵柄一覧)i, 出た数 = Enumerable.Range(0, 10).Select(数 => 図柄 == 0 || 図柄 == 10 || 数 < 最低 ? 0 : (数 - 最低 + 1) * 図柄).ToArray() };
+            d.図柄番号[i] = new 払い戻しデーター { 図柄 = (絵柄一覧)i, 出た数 = Enumerable.Range(0, 10).Select(数 => i == 0 || i == 10 || 数 < 最低 ? 0 : (数 - 最低 + 1) * i).ToArray() };
             d.並び報酬一覧[i] = new 払い戻しデーター { 図柄 = (絵柄一覧)i, 出た数 = new[] { i == 10 ? 100 : i * 2 } };
         }
         return d;

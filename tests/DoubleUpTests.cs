@@ -76,7 +76,11 @@ public class DoubleUpTests
     {
         入る();
         // A joker or a 7 wins either guess: the first card is made one that can miss.
-        if (M.当てるカード5枚[0].トランプ数字 % 7 == 0) M.当てるカード5枚[0].カード設定番号指定(M.当てるカード[0] = 1);
+        if (M.当てるカード5枚[0].トランプ数字 is 0 or 7)
+        {
+            M.当てるカード[0] = 1;
+            M.トランプ画像描写();
+        }
         int 一枚目 = M.当てるカード[0];
         Do(外す(), "wait 0.5");
         Assert.NotNull(行("LOSE"));
