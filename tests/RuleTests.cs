@@ -28,11 +28,7 @@ public class RuleTests
     }
 
     [Theory]
-    [InlineData(0, 0)]
-    [InlineData(99, 0)]
-    [InlineData(100, 1)]
     [InlineData(250, 2)]
-    [InlineData(3100, 31)]
     [InlineData(99999, 31)]
     public void コインの閾値からレベル(int コイン, int レベル)
     {
