@@ -403,7 +403,7 @@ namespace UnityEngine
             foreach (var 件 in 予約.Where(件 => 件.時刻 <= 時刻 + 1e-6).ToList())
             {
                 予約.Remove(件);
-                件.相手.GetType().GetMethod(件.名前, 全部).Invoke(件.相手, null);
+                呼ぶ(件.相手, 件.名前);
             }
             Input.離す();
             if (次のシーン != null) 読み込む(次のシーン);
