@@ -32,8 +32,7 @@ public class DoubleUpTests
         Assert.Equal("払い戻し 0: \"264\" 点滅", 行("払い戻し 0"));
         Assert.Equal("クレジット: \"49\"", 行("クレジット"));
         Assert.Equal("ヒロイン: [ナシュルCG 0] 高さ 0", 行("ヒロイン"));
-        ボタン b = M.キャビネットボタンS;
-        Assert.Equal(new[] { false, false, false, false, true, true }, Enumerable.Range(0, 6).Select(i => b.ボタンb[i].image.sprite == b.ボタン光[i]));
+        Assert.Equal(new[] { false, false, false, false, true, true }, 点灯(M.キャビネットボタンS));
     }
 
     [Fact]

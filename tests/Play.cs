@@ -39,6 +39,9 @@ static class Play
 
     public static 本体 S => Get<本体>();
 
+    /// <summary>Which of the six cabinet buttons show their lit sprite.</summary>
+    public static bool[] 点灯(ボタン b) => Enumerable.Range(0, 6).Select(i => b.ボタンb[i].image.sprite == b.ボタン光[i]).ToArray();
+
     public static string シーン => UnityEngine.SceneManagement.SceneManager.GetActiveScene().name;
 
     /// <summary>The line of the show output for one object, or null when it is not shown.</summary>

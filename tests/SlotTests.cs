@@ -7,8 +7,6 @@ using static Play;
 /// <summary>The jobs of SampleScene, each through the start program's commands and frames.</summary>
 public class SlotTests
 {
-    static bool[] 点灯(ボタン b) => Enumerable.Range(0, 6).Select(i => b.ボタンb[i].image.sprite == b.ボタン光[i]).ToArray();
-
     [Fact]
     public void 初回読込は体験版説明とクレジット50とベットランプだけとlevelの絵()
     {
