@@ -41,6 +41,8 @@ public class 音楽 : MonoBehaviour
         オーディオ.clip = BGMファイル[x].効果音ファイル;
         // The entry volume is used directly here, so 0 plays silently.
         オーディオ.volume = BGMファイル[x].ボリューム;
+        // A new track ends any fade still running, so its volume is not lowered and stopped.
+        フェードフラグ = false;
         オーディオ.Play();
     }
 

@@ -258,5 +258,7 @@ public class SlotTests
         Assert.Equal("音楽: ♪BGM 0 音量 0.35", 行("音楽"));
         Do("wait 30");
         Assert.Equal("音楽: ♪BGM 0 停止 音量 0", 行("音楽"));
+        Do("set 音楽.テスト true", "call 音楽.BGMフェード停止", "wait 5", "call 音楽.BGM再生 0", "wait 40");
+        Assert.Equal("音楽: ♪BGM 0 音量 0.5", 行("音楽"));
     }
 }
