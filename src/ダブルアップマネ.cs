@@ -364,7 +364,7 @@ public class ダブルアップマネ : MonoBehaviour
     //当たり外れの判定処理後旗を返す
     public bool 当たり外れ判定(int 何枚目)
     {
-        bool 函あたり = false;
+        bool 当たり = false;
         ダブUIS.BorS表示上部(false);
         ダブUIS.上部表示全削除();
         if (Bボタン)
@@ -382,14 +382,14 @@ public class ダブルアップマネ : MonoBehaviour
                 {
                     ダブUIS.BIG表示(true);
                 }
-                函あたり = true;
+                当たり = true;
             }
             else
             {
                 ダブUIS.LOSE表示(true);
                 ダブUIS.WIN表示(false);
                 ダブUIS.SMALL表示(true);
-                函あたり = false;
+                当たり = false;
             }
         }
         if (Sボタン)
@@ -407,14 +407,14 @@ public class ダブルアップマネ : MonoBehaviour
                 {
                     ダブUIS.SMALL表示(true);
                 }
-                函あたり = true;
+                当たり = true;
             }
             else
             {
                 ダブUIS.LOSE表示(true);
                 ダブUIS.WIN表示(false);
                 ダブUIS.BIG表示(true);
-                函あたり = false;
+                当たり = false;
             }
         }
         // Reveals the guessed card only after the result is decided; the redraw then shows its
@@ -424,7 +424,7 @@ public class ダブルアップマネ : MonoBehaviour
         // Clears the choice so the next WaitUntil does not fire immediately.
         Bボタン = false;
         Sボタン = false;
-        return 函あたり;
+        return 当たり;
     }
     //カード5枚にトランプ画像を張り付けをする
     public void トランプ画像描写()

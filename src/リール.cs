@@ -175,28 +175,28 @@ public class リール : MonoBehaviour {
 	public IEnumerator 停止動作()
     {
 		停止させ中フラグ = true;
-		int 一次保存 = 現在リール番号は何番か();
+		int 一時保存 = 現在リール番号は何番か();
 		リールスピード変更(リールスピード / 4);
 		// Slows at a quarter speed, then an eighth after two symbols and a sixteenth after four,
 		// wrapping past the end, e.g. 9+2 with length 10 waits for 1.
-		if(一次保存+2> リール配置.Length-1)
+		if(一時保存+2> リール配置.Length-1)
         {
-			yield return new WaitUntil(() => 現在リール番号は何番か() == 一次保存 +2- リール配置.Length );
+			yield return new WaitUntil(() => 現在リール番号は何番か() == 一時保存 +2- リール配置.Length );
 			リールスピード変更(リールスピード / 8);
         }
 		else
         {
-			yield return new WaitUntil(() => 現在リール番号は何番か() == 一次保存 +2);
+			yield return new WaitUntil(() => 現在リール番号は何番か() == 一時保存 +2);
 			リールスピード変更(リールスピード / 8);
 		}
-		if (一次保存+4 > リール配置.Length - 1)
+		if (一時保存+4 > リール配置.Length - 1)
 		{
-			yield return new WaitUntil(() => 現在リール番号は何番か() == 一次保存 +4- リール配置.Length );
+			yield return new WaitUntil(() => 現在リール番号は何番か() == 一時保存 +4- リール配置.Length );
 			リールスピード変更(リールスピード / 16);
 		}
 		else
 		{
-			yield return new WaitUntil(() => 現在リール番号は何番か() == 一次保存 +4);
+			yield return new WaitUntil(() => 現在リール番号は何番か() == 一時保存 +4);
 			リールスピード変更(リールスピード / 16);
 		}
 		// Stops once the visible panel reaches y 0, aligning it with the window.

@@ -1266,7 +1266,7 @@ public class 本体 : MonoBehaviour
     {
         int ビック回数 = 0;
         int 払戻金合計 = 0;
-        int 一時一時 = 0;
+        int 今回払戻金 = 0;
 
         // 入金結果先行 holds the credit total that bonus payouts are counting toward.
         入金結果先行 = player.maney;
@@ -1403,15 +1403,15 @@ public class 本体 : MonoBehaviour
 
 
             Debug.Log(払戻金計算A());
-            一時一時 = 払戻金計算A();
+            今回払戻金 = 払戻金計算A();
 
-            払戻金合計 += 一時一時;
+            払戻金合計 += 今回払戻金;
 
-            if (一時一時 > 0)
+            if (今回払戻金 > 0)
             {
                 画面UIS.ビックボーナス一時出現();
-                画面UIS.ビックボーナス払い戻し一時入れ(一時一時);
-                キャビネットボタンS.キャビネット数字入れ(一時一時);
+                画面UIS.ビックボーナス払い戻し一時入れ(今回払戻金);
+                キャビネットボタンS.キャビネット数字入れ(今回払戻金);
             }
 
             画面UIS.ビック払い戻し額入れ(払戻金合計);
@@ -1422,12 +1422,12 @@ public class 本体 : MonoBehaviour
             // count alone.
             if (入金処理中フラグ)
             {
-                if (一時一時 != 0)
+                if (今回払戻金 != 0)
                 {
                     StopCoroutine("ビック入金");
                     player.maney = 入金結果先行;
                     画面UIS.クレジット入れ(player.maney);
-                    ビック払戻金一時 = 一時一時;
+                    ビック払戻金一時 = 今回払戻金;
 
                     StartCoroutine("ビック入金");
 
@@ -1438,7 +1438,7 @@ public class 本体 : MonoBehaviour
             }
             else
             {
-                ビック払戻金一時 = 一時一時;
+                ビック払戻金一時 = 今回払戻金;
 
                 StartCoroutine("ビック入金");
             }
