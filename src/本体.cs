@@ -760,18 +760,18 @@ public class 本体 : MonoBehaviour
             各図柄個数表示[y] = 絵柄個数配列[y];
             // Index 10 is counted as the wild. Its count is added to every symbol that appears at
             // least once.
-            モンスター数 = 絵柄個数配列[10];
+            モンスター数 = 絵柄個数配列[(int)絵柄一覧.モンスター];
 
             //図柄が出ていればモンスターの数を足す
             if (各図柄個数表示[y] != 0)
             {
-                各図柄個数表示[y] += 絵柄個数配列[10];
+                各図柄個数表示[y] += 絵柄個数配列[(int)絵柄一覧.モンスター];
             }
         }
 
         // The loop above also added the wild count to index 10 itself, so it is taken back off
         // here. Example: two of symbol 3 plus two wilds gives [3] = 4 and [10] = 2.
-        各図柄個数表示[10] -= モンスター数;
+        各図柄個数表示[(int)絵柄一覧.モンスター] -= モンスター数;
 
 
 
@@ -1548,16 +1548,16 @@ public class 本体 : MonoBehaviour
         for (int y = 0; y < リール絵柄の数; y++)
         {
             各図柄個数表示[y] = 絵柄個数配列[y];
-            モンスター数 = 絵柄個数配列[10];
+            モンスター数 = 絵柄個数配列[(int)絵柄一覧.モンスター];
 
             //図柄が出ていればモンスターの数を足す
             if (各図柄個数表示[y] != 0)
             {
-                各図柄個数表示[y] += 絵柄個数配列[10];
+                各図柄個数表示[y] += 絵柄個数配列[(int)絵柄一覧.モンスター];
             }
         }
 
-        各図柄個数表示[10] -= モンスター数;
+        各図柄個数表示[(int)絵柄一覧.モンスター] -= モンスター数;
 
     }
 
