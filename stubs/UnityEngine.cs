@@ -384,7 +384,7 @@ namespace UnityEngine
             List<Component> 全部品 = オブジェクト.SelectMany(o => o.部品).ToList();
             foreach (Rigidbody2D r in 全部品.OfType<Rigidbody2D>().Where(r => r.gameObject.activeInHierarchy))
             {
-                r.transform.localPosition += (Vector3)(r.velocity * フレーム秒);
+                r.transform.localPosition += r.velocity * フレーム秒;
             }
             List<MonoBehaviour> 振る舞い = 全部品.OfType<MonoBehaviour>().ToList();
             foreach (MonoBehaviour b in 振る舞い.Where(b => !b.開始済み))
